@@ -20,8 +20,8 @@ namespace Seven_Jump
         private List<string> listItemName = new List<string>();
         private List<string> listItemToCat = new List<string>();
         /// <summary>
-        /// Icon and argument entries are appended only by the advanced tab, so these two lists hold
-        /// one entry per advanced item.
+        /// Both Add buttons also append an icon and an argument; the simple tab gives the icon that
+        /// btnJumpCreate_Click uses and an empty argument, so these two lists hold one entry per item.
         /// </summary>
         private List<string> listItemIcon = new List<string>();
         private List<string> listItemArg = new List<string>();
@@ -146,6 +146,9 @@ namespace Seven_Jump
                 listItemPath.Add(tbxJumpItemPath.Text);
                 listItemToCat.Add(jCat);
                 listItemIsFolder.Add(checkBoxJumpFolder.IsChecked == true);
+                // The program's own file, or explorer's for a folder, as btnJumpCreate_Click sets it.
+                listItemIcon.Add(checkBoxJumpFolder.IsChecked == true ? Environment.GetFolderPath(Environment.SpecialFolder.Windows) + "\\explorer.exe" : tbxJumpItemPath.Text);
+                listItemArg.Add("");
 
 
                 SetStatusLog("Jumplist item has been added:");
