@@ -22,7 +22,7 @@ namespace Seven_Jump
             if (File.Exists(fp + "\\StartOnClick.txt"))
             {
                 StreamReader sr = new StreamReader(fp + "\\StartOnClick.txt");
-                string line = sr.ReadToEnd();
+                string line = sr.ReadToEnd().Trim();
                 sr.Dispose();
 
                 try

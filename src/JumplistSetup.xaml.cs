@@ -146,7 +146,7 @@ namespace Seven_Jump
                 listItemPath.Add(tbxJumpItemPath.Text);
                 listItemToCat.Add(jCat);
                 listItemIsFolder.Add(checkBoxJumpFolder.IsChecked == true);
-                // The program's own file, or explorer's for a folder, as btnJumpCreate_Click sets it.
+                // The program's own file, or explorer's for a folder, gives the icon.
                 listItemIcon.Add(checkBoxJumpFolder.IsChecked == true ? Environment.GetFolderPath(Environment.SpecialFolder.Windows) + "\\explorer.exe" : tbxJumpItemPath.Text);
                 listItemArg.Add("");
 
@@ -192,19 +192,21 @@ namespace Seven_Jump
                 if (listItemIsFolder[itemIndex] == false) //application
                 {
                     jTask.ApplicationPath = itemP;
-                    // The program's own file supplies the icon.
-                    jTask.IconResourcePath = itemP;
+                    jTask.Arguments = listItemArg[itemIndex];
+                    // The icon recorded when the item was added; the simple tab records the
+                    // program's own file.
+                    jTask.IconResourcePath = listItemIcon[itemIndex];
                 }
                 else //folder
                 {
                     // Folders open through explorer.exe in the Windows directory, with the folder
-                    // path as its argument and explorer's icon.
+                    // path as its argument and the recorded icon (explorer's for the simple tab).
                     string path = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
                     path += "\\explorer.exe";
 
                     jTask.ApplicationPath = path;
                     jTask.Arguments = itemP;
-                    jTask.IconResourcePath = path;
+                    jTask.IconResourcePath = listItemIcon[itemIndex];
                 }
 
                 jList.JumpItems.Add(jTask);
@@ -410,8 +412,8 @@ namespace Seven_Jump
 
                 using (StreamWriter s = new StreamWriter(fp + "\\StartOnClick.txt"))
                 {
-                    // Write adds no line break; App reads the whole file and passes it unchanged
-                    // to Process.Start, so any extra text would become part of the path.
+                    // Write adds no line break; App reads the whole file, trims surrounding
+                    // whitespace and line breaks, and passes the rest to Process.Start.
                     s.Write(tbxStartOnClick.Text);
                     SetStatusLog("StartOnClick: Enabled");
                     SetStatusLog("StartOnClick.txt has been created");

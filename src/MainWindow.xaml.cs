@@ -47,7 +47,7 @@ namespace Seven_Jump
                 // The window is hidden before the tool starts so it is off screen while the tool
                 // runs.
                 Hide();
-                System.Diagnostics.Process.Start(fp);
+                System.Diagnostics.Process.Start(fp)?.Dispose();
                 // Process.Start does not wait for the tool; this 600 ms pause blocks the UI thread
                 // before the window reappears.
                 Thread.Sleep(600);
