@@ -115,7 +115,7 @@ namespace Seven_Jump
                     tbxJumpItemPath.Text = path.FileName;
 
                     if (tbxJumpItemName.Text == "")
-                        {tbxJumpItemName.Text = tbxJumpItemName.Text = Path.GetFileNameWithoutExtension(path.FileName);}
+                        {tbxJumpItemName.Text = Path.GetFileNameWithoutExtension(path.FileName);}
                 }
             }
             else

@@ -30,8 +30,7 @@ namespace Seven_Jump
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            Application closeWin = Application.Current;
-            closeWin.Shutdown();
+            Application.Current.Shutdown();
         }
 
 
