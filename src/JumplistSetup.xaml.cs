@@ -102,20 +102,20 @@ namespace Seven_Jump
         {
             if (checkBoxJumpFolder.IsChecked == false)
             {
-                OpenFileDialog path = new OpenFileDialog();
-                path.DefaultExt = ".exe";
-                path.Filter = "Application (.exe)|*.exe|All files (*.*)|*.*";
+                OpenFileDialog dialog = new OpenFileDialog();
+                dialog.DefaultExt = ".exe";
+                dialog.Filter = "Application (.exe)|*.exe|All files (*.*)|*.*";
 
                 // Show open file dialog box
-                Nullable<bool> result = path.ShowDialog();
+                Nullable<bool> result = dialog.ShowDialog();
 
                 // Process open file dialog box results 
                 if (result == true)
                 {
-                    tbxJumpItemPath.Text = path.FileName;
+                    tbxJumpItemPath.Text = dialog.FileName;
 
                     if (tbxJumpItemName.Text == "")
-                        {tbxJumpItemName.Text = Path.GetFileNameWithoutExtension(path.FileName);}
+                        {tbxJumpItemName.Text = Path.GetFileNameWithoutExtension(dialog.FileName);}
                 }
             }
             else
@@ -227,24 +227,24 @@ namespace Seven_Jump
         {
             if (checkBoxAdvFolder.IsChecked == false)
             {
-                OpenFileDialog path = new OpenFileDialog();
-                path.DefaultExt = ".exe";
-                path.Filter = "Application (.exe)|*.exe|All files (*.*)|*.*";
+                OpenFileDialog dialog = new OpenFileDialog();
+                dialog.DefaultExt = ".exe";
+                dialog.Filter = "Application (.exe)|*.exe|All files (*.*)|*.*";
 
                 // Show open file dialog box
-                Nullable<bool> result = path.ShowDialog();
+                Nullable<bool> result = dialog.ShowDialog();
 
                 // Process open file dialog box results 
                 if (result == true)
                 {
-                    tbxAdvItemPath.Text = path.FileName;
+                    tbxAdvItemPath.Text = dialog.FileName;
 
                     if (tbxAdvItemName.Text == "")
-                        {tbxAdvItemName.Text = Path.GetFileNameWithoutExtension(path.FileName);}
+                        {tbxAdvItemName.Text = Path.GetFileNameWithoutExtension(dialog.FileName);}
 
                     // Without a chosen icon, the selected program itself becomes the icon source.
                     if (tbxAdvItemIcon.Text == "")
-                        {tbxAdvItemIcon.Text = path.FileName;}
+                        {tbxAdvItemIcon.Text = dialog.FileName;}
                 }
             }
             else
@@ -269,17 +269,17 @@ namespace Seven_Jump
 
         private void btnAdvBrowseIcon_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog path = new OpenFileDialog();
-            path.DefaultExt = ".ico";
-            path.Filter = "Icon (.ico)|*.ico|Application (.exe)|*.exe";
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.DefaultExt = ".ico";
+            dialog.Filter = "Icon (.ico)|*.ico|Application (.exe)|*.exe";
 
             // Show open file dialog box
-            Nullable<bool> result = path.ShowDialog();
+            Nullable<bool> result = dialog.ShowDialog();
 
             // Process open file dialog box results 
             if (result == true)
             {
-                tbxAdvItemIcon.Text = path.FileName;
+                tbxAdvItemIcon.Text = dialog.FileName;
             }
         }
 
@@ -383,17 +383,17 @@ namespace Seven_Jump
 
         private void btnStartBrowse_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog path = new OpenFileDialog();
-            path.DefaultExt = ".exe";
-            path.Filter = "Application (.exe)|*.exe|All files (*.*)|*.*";
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.DefaultExt = ".exe";
+            dialog.Filter = "Application (.exe)|*.exe|All files (*.*)|*.*";
 
             // Show open file dialog box
-            Nullable<bool> result = path.ShowDialog();
+            Nullable<bool> result = dialog.ShowDialog();
 
             // Process open file dialog box results 
             if (result == true)
             {
-                tbxStartOnClick.Text = path.FileName;
+                tbxStartOnClick.Text = dialog.FileName;
             }
         }
 
