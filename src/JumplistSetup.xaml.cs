@@ -51,9 +51,9 @@ namespace Seven_Jump
 
             // The status reflects only whether the file exists; its content is not checked here.
             if (File.Exists(fp))
-                {lblStartOnClockStatus.Content = "Status: Enabled";}
+                {lblStartOnClickStatus.Content = "Status: Enabled";}
             else
-                {lblStartOnClockStatus.Content = "Status: Disabled";}
+                {lblStartOnClickStatus.Content = "Status: Disabled";}
         }
 
 
@@ -417,7 +417,7 @@ namespace Seven_Jump
                     s.Write(tbxStartOnClick.Text);
                     SetStatusLog("StartOnClick: Enabled");
                     SetStatusLog("StartOnClick.txt has been created");
-                    lblStartOnClockStatus.Content = "Status: Enabled";
+                    lblStartOnClickStatus.Content = "Status: Enabled";
                     s.Dispose();
                 }
             }
@@ -435,7 +435,7 @@ namespace Seven_Jump
                 File.Delete(fp);
                 SetStatusLog("StartOnClick: Disabled");
                 SetStatusLog("StartOnClick.txt has been deleted");
-                lblStartOnClockStatus.Content = "Status: Disabled";
+                lblStartOnClickStatus.Content = "Status: Disabled";
             }
         }
     }
